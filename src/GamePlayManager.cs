@@ -235,6 +235,8 @@ public class GamePlayManager : MonoBehaviour {
 	// Button Action Listeners
 	
 	public void Home(){
+		// LevelComplete, LevelFailed and Pause stop time, which would keep the Invokes below from firing.
+		Time.timeScale = 1.0f;
 		if(levelCompletePanel.activeInHierarchy){
 			levelCompletePanel.SetActive(false);
 			Loading.SetActive (true);

@@ -25,6 +25,20 @@ public abstract class Jobs {
 		return output.ToString ();
 	}
 
+	// The four ads of a rotation, each with the index that it stores for the next.
+	protected static (string ad, int next)[] rotation = { ("ad: interstitial", 1), ("ad: Heyzap", 2), ("ad: AppLovin", 3), ("ad: Unity, AppLovin or AdMob", 0) };
+
+	// Loads a level as on a first run: level 1, target 5.
+	protected string Level (string scene = "level1") {
+		PlayerPrefs.SetInt ("levelNo", 1);
+		return Run ("load " + scene);
+	}
+
+	// Counts the ads shown, the banner included.
+	protected static int Ads (string shown) {
+		return shown.Split ("ad: ").Length - 1;
+	}
+
 	protected static bool Shown (string name) {
 		return Host.objects.Find (o => o.name == name).activeInHierarchy;
 	}
