@@ -79,6 +79,7 @@ public class GamePlayManager : MonoBehaviour {
 
 
 		if(Input.GetKeyDown(KeyCode.Escape)){
+			Pause ();
 		}
 
 

@@ -77,6 +77,14 @@ public class LevelTests : Jobs {
 	}
 
 	[Fact]
+	public void BackKeyPausesTheLevelAndAgainChangesNothing () {
+		Level ();
+		Run ("esc", "esc");
+		Assert.True (Shown ("pauseDialog"));
+		Assert.Equal (0f, Time.timeScale);
+	}
+
+	[Fact]
 	public void LevelCompleteStopsTheLevelAndUnlocksTheNextByName () {
 		for (var n = 1; n <= 10; n++) {
 			Level ("level" + n);
