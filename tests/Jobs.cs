@@ -39,6 +39,16 @@ public abstract class Jobs {
 		return shown.Split ("ad: ").Length - 1;
 	}
 
+	// The loading screen: an ad at 1.5 s, the next scene at 5 s and not before.
+	protected void AdThenLoad (string from, string to) {
+		Assert.Equal (0, Ads (Run ("wait 1.25")));
+		Assert.Contains ("ad: interstitial", Run ("wait 0.25"));
+		Run ("wait 3.25");
+		Assert.Equal (from, Application.loadedLevelName);
+		Run ("wait 0.25");
+		Assert.Equal (to, Application.loadedLevelName);
+	}
+
 	protected static bool Shown (string name) {
 		return Host.objects.Find (o => o.name == name).activeInHierarchy;
 	}

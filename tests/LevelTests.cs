@@ -113,12 +113,7 @@ public class LevelTests : Jobs {
 			Run (panel, "Home");
 			Assert.True (Shown ("Loading"));
 			Assert.False (Shown ("levelCompletePanel") || Shown ("levelFailedPanel"));
-			Assert.Equal (0, Ads (Run ("wait 1.25")));
-			Assert.Contains ("ad: interstitial", Run ("wait 0.25"));
-			Run ("wait 3.25");
-			Assert.Equal ("level1", Application.loadedLevelName);
-			Run ("wait 0.25");
-			Assert.Equal ("MainMenu", Application.loadedLevelName);
+			AdThenLoad ("level1", "MainMenu");
 		}
 	}
 

@@ -38,12 +38,7 @@ public class MenuTests : Jobs {
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelNo"));
 		Assert.True (Shown ("Loading"));
 		Assert.False (Shown ("menupanel"));
-		Assert.DoesNotContain ("ad:", Run ("wait 1.25"));
-		Assert.Contains ("ad: interstitial", Run ("wait 0.25"));
-		Run ("wait 3.25");
-		Assert.Equal ("MainMenu", Application.loadedLevelName);
-		Run ("wait 0.25");
-		Assert.Equal ("RailCrossing OK", Application.loadedLevelName);
+		AdThenLoad ("MainMenu", "RailCrossing OK");
 	}
 
 	[Fact]
