@@ -43,7 +43,7 @@ public static class Host {
 	public static void Run (string line) {
 		var words = line.Split (' ', 2);
 		var frames = 1;
-		var button = Engine.scripts.FirstOrDefault (s => s.GetType ().GetMethod (line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
+		var button = Engine.scripts.Select (s => (script: s, method: s.GetType ().GetMethod (line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))).FirstOrDefault (b => b.method != null);
 		if (line == "esc")
 			Input.down = KeyCode.Escape;
 		else if (line == "crash")
@@ -54,8 +54,8 @@ public static class Host {
 			frames = (int) (seconds / Engine.deltaTime);
 		else if (words[0] == "load" && words.Length > 1)
 			Application.LoadLevel (words[1]);
-		else if (button != null)
-			button.GetType ().GetMethod (line).Invoke (button, null);
+		else if (button.method != null)
+			button.method.Invoke (button.script, null);
 		else
 			MonoBehaviour.print ("unknown command: " + line);
 		for (var i = 0; i < frames; i++)
