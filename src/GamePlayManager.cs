@@ -57,6 +57,9 @@ public class GamePlayManager : MonoBehaviour {
 			leveltext.text = "" + LevelCount.ToString ();
 		
 			PlayerPrefs.SetInt ("levelNo", 0);
+			// Stored so a later round reads level one's mission until it is completed.
+			PlayerPrefs.SetInt ("Target", animalsToKill);
+			PlayerPrefs.SetInt ("Levels", LevelCount);
 		} else {
 			print ("level2 tow is run");
 			PlayerPrefs.SetInt ("AnimalKills", PlayerPrefs.GetInt ("Target"));

@@ -5,12 +5,13 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Drives the game through the host, as typed lines, from a clean engine state.
+// Drives the game through the host, as typed lines, from a clean engine state, with no scene loaded.
 public abstract class Jobs {
 
 	StringWriter output = new StringWriter ();
 
 	protected Jobs () {
+		Engine.scripts = new MonoBehaviour[0];
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;

@@ -8,6 +8,8 @@ public class LevelTests : Jobs {
 		Run ("load MainMenu", "Play", "wait 5");
 		Assert.Contains ("| level 1 | target 5 | R_T 5", Run ("levelDescriptionOK"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelNo"));
+		Run ("Home", "wait 5", "Play", "wait 5");
+		Assert.Contains ("| level 1 | target 5 | R_T 5", Run ("levelDescriptionOK"));
 		PlayerPrefs.SetInt ("Levels", 3);
 		PlayerPrefs.SetInt ("Target", 15);
 		Run ("Home", "wait 5", "Play", "wait 5");
@@ -108,7 +110,7 @@ public class LevelTests : Jobs {
 
 	[Fact]
 	public void HomeShowsLoadingThenAnAdAndTheMenuAtFiveSeconds () {
-		foreach (var panel in new[] { "LevelComplete", "crash", "levelDescriptionOK" }) {
+		foreach (var panel in new[] { "LevelComplete", "LevelFailed", "Pause" }) {
 			Level ();
 			Run (panel, "Home");
 			Assert.True (Shown ("Loading"));
