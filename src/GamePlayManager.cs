@@ -16,12 +16,12 @@ public class GamePlayManager : MonoBehaviour {
 	bool isLevelComplete;
 	public bool isLevelFailed;
 	bool ispause;
-	bool islevelDiscription;
+	bool isLevelDescription;
 	public static int animalsToKill;
 	public static int LevelCount;
 	public static int targetNumber;
 	public Text leveltext, TargetText;
-	bool IsCOmplete;
+	bool canShowComplete;
 
 
 	void Awake(){
@@ -40,7 +40,7 @@ public class GamePlayManager : MonoBehaviour {
 		isLevelComplete = false;
 		isLevelFailed = false;
 		ispause = false;
-		islevelDiscription = true;
+		isLevelDescription = true;
 
 		//+------------------------------------------------------------------------------+
 		//|................................Handle Missions...............................|
@@ -74,7 +74,7 @@ public class GamePlayManager : MonoBehaviour {
 		//+------------------------------------------------------------------------------+
 
 		Loading.SetActive (false);
-		IsCOmplete = true;
+		canShowComplete = true;
 	}
 	
 	// Update is called once per frame
@@ -94,14 +94,14 @@ public class GamePlayManager : MonoBehaviour {
 			AdsFunction();
 		}
 
-		// The panel and ad fire once per load through IsCOmplete, but Target and Levels are
+		// The panel and ad fire once per load through canShowComplete, but Target and Levels are
 		// rewritten every frame the value stays at or below zero. Both derive from values fixed in
 		// Start, so each repeat stores the same result. Example: AnimalKills 5 and levelcount 1
 		// give Target 10 and Levels 2 for the next load.
 		if (GameScore.R_T <= 0) {
-						if (IsCOmplete) {
+						if (canShowComplete) {
 								levelCompletePanel.SetActive (true);
-								IsCOmplete = false;
+								canShowComplete = false;
 				AdsFunction();
 						}
 						PlayerPrefs.SetInt ("Target", PlayerPrefs.GetInt ("AnimalKills") + 5);
@@ -292,7 +292,7 @@ public class GamePlayManager : MonoBehaviour {
 		Time.timeScale = 1.0f;
 		gamePlayCanvas.SetActive(true);
 		levelDescriptionPanel.SetActive(false);
-		islevelDiscription = false;
+		isLevelDescription = false;
 	}
 	
 }
